@@ -1,0 +1,11 @@
+namespace Performance
+{
+
+    public class CPU
+    {
+        public static float ProcessorTime()
+        {
+            return Counter.Read("Processor", "% Processor Time", "_Total");
+        }
+    }
+}
