@@ -74,7 +74,7 @@ namespace ALBEVAN
                 // Each property is read in its own try so that a missing or null WMI value
                 // (ToString on null throws) leaves only that field null instead of dropping the
                 // whole adapter; the empty catch hides every other failure the same way.
-                try { videoInfo.Name = mo["Tag"].ToString(); }
+                try { videoInfo.Name = mo["Name"].ToString(); }
                 catch { }
                 try { videoInfo.Caption = mo["Caption"].ToString(); }
                 catch { }
