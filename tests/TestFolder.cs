@@ -30,5 +30,22 @@ namespace HardwareMonitor.Tests
             new ALBEVAN.CPU();
             new ALBEVAN.OS();
         }
+
+        /// <summary>
+        /// A board for the stand-ins: WMI gives its BIOS version and baseboard product (plus any
+        /// further instances), the port drivers are opened again on the given state.
+        /// </summary>
+        public static void UseBoard(string bios, string product, string state, string moreWmi = "")
+        {
+            string dir = Make();
+            string wmi = Path.Combine(dir, "board.wmi");
+            string ports = Path.Combine(dir, "board.ioport");
+            File.WriteAllText(wmi, "[Win32_BIOS]\nSMBIOSBIOSVersion = " + bios + "\n[Win32_BaseBoard]\nProduct = " + product + "\n" + moreWmi);
+            File.WriteAllText(ports, state);
+            Environment.SetEnvironmentVariable("IOPORT_STATE", ports);
+            UseWmi(wmi);
+            ALBEVAN.EC.InitEC();
+            INPOUT32.GPIO.InitGPIO();
+        }
     }
 }
