@@ -32,20 +32,32 @@ namespace HardwareMonitor.Tests
         }
 
         /// <summary>
-        /// A board for the stand-ins: WMI gives its BIOS version and baseboard product (plus any
-        /// further instances), the port drivers are opened again on the given state.
+        /// WMI text of a board with that BIOS version and baseboard product; more properties of
+        /// the baseboard, then further instances, may follow.
         /// </summary>
-        public static void UseBoard(string bios, string product, string state, string moreWmi = "")
+        public static string Board(string bios, string product)
+        {
+            return "[Win32_BIOS]\nSMBIOSBIOSVersion = " + bios + "\n[Win32_BaseBoard]\nProduct = " + product + "\n";
+        }
+
+        /// <summary>
+        /// Points the stand-ins at a machine: WMI as given, the port drivers opened again on the
+        /// given state.
+        /// </summary>
+        public static void UseBoard(string wmi, string state)
         {
             string dir = Make();
-            string wmi = Path.Combine(dir, "board.wmi");
-            string ports = Path.Combine(dir, "board.ioport");
-            File.WriteAllText(wmi, "[Win32_BIOS]\nSMBIOSBIOSVersion = " + bios + "\n[Win32_BaseBoard]\nProduct = " + product + "\n" + moreWmi);
-            File.WriteAllText(ports, state);
-            Environment.SetEnvironmentVariable("IOPORT_STATE", ports);
-            UseWmi(wmi);
+            File.WriteAllText(Path.Combine(dir, "board.wmi"), wmi);
+            File.WriteAllText(Path.Combine(dir, "board.ioport"), state);
+            Environment.SetEnvironmentVariable("IOPORT_STATE", Path.Combine(dir, "board.ioport"));
+            UseWmi(Path.Combine(dir, "board.wmi"));
             ALBEVAN.EC.InitEC();
             INPOUT32.GPIO.InitGPIO();
+        }
+
+        public static void UseBoard(string bios, string product, string state)
+        {
+            UseBoard(Board(bios, product), state);
         }
     }
 }
