@@ -87,12 +87,12 @@ namespace System.Management
 
     public class ManagementScope
     {
+        /// <summary>
+        /// The repository holds every namespace's classes, so the path is not needed.
+        /// </summary>
         public ManagementScope(string path)
         {
-            Path = path;
         }
-
-        public string Path { get; private set; }
     }
 
     public class ObjectQuery
