@@ -28,6 +28,7 @@ namespace HardwareMonitor.Tests
         {
             Assert.Equal("Intel Core i5-6500 CPU @ 3.20GHz", ALBEVAN.CPU.Name);
             Assert.Equal("4", ALBEVAN.CPU.NumberOfCores);
+            Assert.Equal("CPU : Intel Core i5-6500 CPU @ 3.20GHz", new ALBEVAN.CPU().ToString());
         }
 
         [Fact]
@@ -76,6 +77,8 @@ namespace HardwareMonitor.Tests
             Assert.Equal(new[] { "10.0.0.5", "fe80::5" }, net.IP.IPAddress);
             Assert.Equal(new[] { "255.0.0.0", "64" }, net.IP.IPSubnet);
             Assert.Equal(new[] { "10.0.0.1" }, net.IP.DefaultIPGateway);
+            Assert.Equal("a.example, b.example", net.IP.DNSDomainSuffixSearchOrder);
+            Assert.Equal("0, 10", net.IP.GatewayCostMetric);
         }
 
         [Fact]
@@ -93,6 +96,8 @@ namespace HardwareMonitor.Tests
             Assert.Equal("115200", ports[0].MaxBaudRate);
             Assert.Equal(new[] { "9600", "19200" }, ports.Select(p => p.CONFIG.BaudRate));
             Assert.Equal("None", ports[0].CONFIG.Parity);
+            Assert.Equal(new[] { "COM1", "COM2" }, ports.Select(p => p.CONFIG.Name));
+            Assert.Equal("Binary Mode Enabled : True", ports[0].CONFIG._BinaryModeEnabled);
         }
 
         [Fact]

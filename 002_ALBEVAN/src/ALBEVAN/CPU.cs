@@ -176,7 +176,7 @@ namespace ALBEVAN
 
         public override string ToString()
         {
-            return "OS : " + name;
+            return "CPU : " + name;
         }
 
         static bool NotReady = true;

@@ -191,7 +191,7 @@ namespace ALBEVAN
                     catch { }
                     //DNSDomainSuffixSearchOrder
                     try
-                    { IP.DNSDomainSuffixSearchOrder = mo["DNSDomainSuffixSearchOrder"].ToString(); }
+                    { IP.DNSDomainSuffixSearchOrder = String.Join(", ", (string[])mo["DNSDomainSuffixSearchOrder"]); }
                     catch { }
                     //DNSEnabledForWINSResolution
                     try
@@ -211,7 +211,7 @@ namespace ALBEVAN
                     catch { }
                     //GatewayCostMetric
                     try
-                    { IP.GatewayCostMetric = mo["GatewayCostMetric"].ToString(); }
+                    { IP.GatewayCostMetric = String.Join(", ", (UInt16[])mo["GatewayCostMetric"]); }
                     catch { }
                     //IPEnabled
                     try

@@ -200,6 +200,12 @@ namespace ALBEVAN
                 catch { }
                 if (buf == Name)
                 {
+                    info.Name = buf;
+                    try
+                    {
+                        info.BinaryModeEnabled = mo["BinaryModeEnabled"].ToString();
+                    }
+                    catch { }
                     try
                     {
                         info.BaudRate = mo["BaudRate"].ToString();
