@@ -62,6 +62,12 @@ namespace Hardware_Monitor_v2
                         MessageBox.Show("XportIO service can't start.", "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         break;
                 }
+                // The tray icon is taken down before this and every other exit: Mono's finalizer
+                // would remove it only after the X connection is closed, and crash.
+                notifyIcon1.Visible = false;
+                // The message box is finalized at exit too and lays out its owner, this form, over
+                // the closed connection. With layout suspended nothing is drawn.
+                SuspendLayout();
                 // Without the controller no reading is possible, so the program ends with exit
                 // code -1.
                 System.Environment.Exit(-1);
@@ -418,6 +424,7 @@ namespace Hardware_Monitor_v2
                 // row has already collected.
                 ALBEVAN.EC.StopEC();
                 WriteBatfile();
+                notifyIcon1.Visible = false;
                 Environment.Exit(0);
             }
             else
@@ -534,6 +541,7 @@ namespace Hardware_Monitor_v2
         {
             ALBEVAN.EC.StopEC();
             WriteBatfile();
+            notifyIcon1.Visible = false;
             System.Environment.Exit(0);
         }
 
@@ -612,6 +620,7 @@ namespace Hardware_Monitor_v2
         {
             ALBEVAN.EC.StopEC();
             WriteBatfile();
+            notifyIcon1.Visible = false;
             System.Environment.Exit(0);
         }
 
