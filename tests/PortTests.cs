@@ -77,13 +77,17 @@ namespace HardwareMonitor.Tests
         }
 
         [Fact]
-        public void CpuCoreFromTheMsrsWith100WhenTheCeilingIsUnreadable()
+        public void CpuCoreFromTheMsrsWith100WhenTheCeilingIsUnreadableAnd0WithoutTheReading()
         {
             TestFolder.UseBoard("ABC1", "", "msr 0x1A2 0x00550000\nmsr 0x19C 0x88230000\n");
             Assert.Equal(50, Temperature.CPUCore());
             Assert.Equal(50, Temperature.CPU());
             TestFolder.UseBoard("ABC1", "", "msr 0x19C 0x88230000\n");
             Assert.Equal(65, Temperature.CPUCore());
+            TestFolder.UseBoard("ABC1", "", "msr 0x1A2 0x00550000\n");
+            Assert.Equal(0, Temperature.CPUCore());
+            TestFolder.UseBoard("ABC1", "", "msr 0x1A2 0\nmsr 0x19C 0x88230000\n");
+            Assert.Equal(-35, Temperature.CPUCore());
         }
 
         [Fact]

@@ -114,6 +114,10 @@ namespace HardwareMonitor.Tests
             Assert.Equal("Power On Hours : 1,234 Hours", smart._PowerOnHours);
 
             Assert.Equal(-1, new SmartData(@"SCSI\DISK&VEN_&PROD_NONE\9").Temperature);
+
+            SmartData worn = new SmartData(@"SCSI\DISK&VEN_&PROD_OLD\2");
+            Assert.Equal(new long[] { 50000, 36864 + 65536, 16 + 32768L * 65536 },
+                new long[] { worn.PowerOnHours, worn.TotalHostWrites, worn.TotalHostReads });
         }
 
         [Fact]

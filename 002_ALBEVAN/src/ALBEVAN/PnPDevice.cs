@@ -265,11 +265,11 @@ namespace ALBEVAN
                                 si.ID = i2;
                                 si.Current = b1[i1 * 12 + 5];
                                 si.Worst = b1[i1 * 12 + 6];
-                                // Data1 to Data3 are little-endian 16-bit words from the raw
-                                // value; being signed, words above 0x7FFF come out negative.
-                                si.Data1 = BitConverter.ToInt16(b1, i1 * 12 + 7);
-                                si.Data2 = BitConverter.ToInt16(b1, i1 * 12 + 9);
-                                si.Data3 = BitConverter.ToInt16(b1, i1 * 12 + 11);
+                                // Data1 to Data3 are little-endian unsigned 16-bit words from
+                                // the raw value.
+                                si.Data1 = BitConverter.ToUInt16(b1, i1 * 12 + 7);
+                                si.Data2 = BitConverter.ToUInt16(b1, i1 * 12 + 9);
+                                si.Data3 = BitConverter.ToUInt16(b1, i1 * 12 + 11);
                                 if (i2 == 194)
                                 {
                                     temperature = si.Data1;
@@ -289,13 +289,12 @@ namespace ALBEVAN
                                 if (i2 == 241)
                                 {
                                     // Joins two 16-bit words into one count: Data1 = 100 and Data2
-                                    // = 2 give 100 + 2 * 65536 = 131172. Both multiply and add are
-                                    // done in int before widening to long.
-                                    totalHostWrites = si.Data1 + si.Data2 * 65536;
+                                    // = 2 give 100 + 2 * 65536 = 131172, worked out in long.
+                                    totalHostWrites = si.Data1 + (long)si.Data2 * 65536;
                                 }
                                 if (i2 == 242)
                                 {
-                                    totalHostReads = si.Data1 + si.Data2 * 65536;
+                                    totalHostReads = si.Data1 + (long)si.Data2 * 65536;
                                 }
                                 // Only IDs in the name table go into AttribList; the named fields
                                 // above are set even for IDs missing from it.

@@ -89,12 +89,16 @@ namespace ALBEVAN
 
             ulong tempValue = 0;
             ulong delta = 0;
-            XPORTIO.GPIO.ReadMSR(0x19C, out tempValue);
+            // Without the core's own reading there is no temperature, and 0 is returned.
+            if (XPORTIO.GPIO.ReadMSR(0x19C, out tempValue) != true)
+            {
+                return 0;
+            }
             // Bits 16 to 22 hold how many degrees the core is below that maximum, so with a
             // maximum of 100 and a reading of 35 the result is 65.
             delta = ((tempValue & 0x7F0000) >> 16);
 
-            return Convert.ToInt16(t - delta);
+            return Convert.ToInt16((long)t - (long)delta);
         }
 
         /// <summary>
