@@ -16,7 +16,7 @@ namespace HardwareMonitor.Tests
         public void DmiReadsBiosBoardSystemAndEnclosure()
         {
             Assert.Equal("2020/02/29", DMI.BIOS.ReleaseDate);
-            Assert.Equal("SMBIOS : X8F1T001.2.8", DMI.BIOS._SMBIOS);
+            Assert.Equal("SMBIOS : 2.8", DMI.BIOS._SMBIOS);
             Assert.Equal("Product : XBAY-900", DMI.BASEBOARD._Product);
             Assert.Equal("SN-TEST-1", DMI.BASEBOARD.SerialNumber);
             Assert.Equal("Test Model", DMI.SYSTEM.Name);
@@ -63,8 +63,8 @@ namespace HardwareMonitor.Tests
             Assert.Equal("Test SSD [256.1 GB]", disks[0].Name);
             Assert.Equal("ABC12", disks[0].SerialNumber);
             Assert.Equal("PLAIN-42", disks[1].SerialNumber);
-            Assert.Equal(new[] { "Disk #0, Partition #0", "Disk #0, Partition #1" }, disks[0].Partition.Select(p => p.Name));
-            Assert.Equal(new[] { "Disk #1, Partition #0" }, disks[1].Partition.Select(p => p.Name));
+            Assert.Equal(new[] { "Disk #0, Partition #0 [100 MB]", "Disk #0, Partition #1 [0]" }, disks[0].Partition.Select(p => p.Name));
+            Assert.Equal(new[] { "Disk #1, Partition #0 [0]" }, disks[1].Partition.Select(p => p.Name));
             Assert.Equal(3, PARTITION.PartitionList.Count);
         }
 

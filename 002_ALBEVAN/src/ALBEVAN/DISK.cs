@@ -310,8 +310,7 @@ namespace ALBEVAN
                         catch { }
                         try
                         {
-                            // The size suffix is added to the Name value here, but the Caption
-                            // assignment below replaces Name whenever Caption is readable.
+                            // The size suffix is added to the Name value here.
                             info.Size = Convert.ToUInt64(mo["Size"]);
                             info.Name += string.Format(" [{0}]", info.SizeString);
                         }
@@ -338,9 +337,7 @@ namespace ALBEVAN
                         catch { }
                         try
                         {
-                            // Overwrites Name, dropping the size suffix added above, unless
-                            // reading Caption fails.
-                            info.Name = mo["Caption"].ToString();
+                            info.Caption = mo["Caption"].ToString();
                         }
                         catch { }
                         PartitionList.Add(info);

@@ -47,7 +47,8 @@ namespace ALBEVAN
                 try
                 {
                     name = m["Caption"].ToString();
-                    name = name + " " + m["CSDVersion"].ToString();
+                    // CSDVersion is null when no service pack is installed.
+                    name = (name + " " + m["CSDVersion"]).Trim();
                     name = name.Replace("Microsoft ", "");
                     name = name.Replace("Service Pack ", "SP");
                 }

@@ -95,7 +95,6 @@ namespace ALBEVAN
                     try
                     {
                         info.Size = Convert.ToUInt64(mo["Size"]);
-                        // This Name suffix is lost when the Caption assignment below succeeds.
                         info.Name += string.Format(" [{0}]", info.SizeString);
                     }
                     catch { }
@@ -121,8 +120,7 @@ namespace ALBEVAN
                     catch { }
                     try
                     {
-                        // Replaces Name with the Caption and discards the size suffix.
-                        info.Name = mo["Caption"].ToString();
+                        info.Caption = mo["Caption"].ToString();
                     }
                     catch { }
                     partitionList.Add(info);

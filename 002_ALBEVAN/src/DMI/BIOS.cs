@@ -80,10 +80,9 @@ namespace DMI
                 catch { }
                 try
                 {
-                    // The first part comes from SMBIOSBIOSVersion, not from a version number,
-                    // giving "<BIOS version>.<major>.<minor>". string.Format renders null parts as
+                    // The SMBIOS version as "<major>.<minor>". string.Format renders null parts as
                     // empty.
-                    sMBIOS = string.Format("{0}.{1}.{2}", mo["SMBIOSBIOSVersion"], mo["SMBIOSMajorVersion"], mo["SMBIOSMinorVersion"]);
+                    sMBIOS = string.Format("{0}.{1}", mo["SMBIOSMajorVersion"], mo["SMBIOSMinorVersion"]);
                 }
                 catch { }
             }
