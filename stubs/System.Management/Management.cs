@@ -6,9 +6,14 @@ using System.Globalization;
 
 namespace System.Management
 {
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        public void Dispose()
+        {
+            Values.Clear();
+        }
 
         public object this[string propertyName]
         {
@@ -50,13 +55,18 @@ namespace System.Management
         public object Value { get; private set; }
     }
 
-    public class ManagementObjectCollection : IEnumerable<ManagementObject>
+    public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
     {
         private readonly List<ManagementObject> items;
 
         internal ManagementObjectCollection(List<ManagementObject> items)
         {
             this.items = items;
+        }
+
+        public void Dispose()
+        {
+            items.Clear();
         }
 
         public IEnumerator<ManagementObject> GetEnumerator()
@@ -70,13 +80,20 @@ namespace System.Management
         }
     }
 
-    public class ManagementClass
+    public class ManagementClass : IDisposable
     {
         private readonly string className;
 
         public ManagementClass(string path)
         {
             className = path;
+        }
+
+        /// <summary>
+        /// The repository is read afresh at each query, so there is nothing held to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         public ManagementObjectCollection GetInstances()
@@ -118,8 +135,15 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
+        /// <summary>
+        /// As for ManagementClass, nothing is held between queries.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         public ManagementScope Scope { get; set; }
 
         public ObjectQuery Query { get; set; }

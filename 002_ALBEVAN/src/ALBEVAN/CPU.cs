@@ -168,7 +168,10 @@ namespace ALBEVAN
                 catch
                 { }
 
+                mp.Dispose();
             }
+            mc.Dispose();
+            mcp.Dispose();
             // Set even when some properties failed, so failed fields stay empty and are not
             // retried by the properties.
             NotReady = false;

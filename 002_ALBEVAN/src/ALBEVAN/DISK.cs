@@ -186,7 +186,10 @@ namespace ALBEVAN
                     catch { }
 
                     diskList.Add(info);
+                    mo.Dispose();
                 }
+                moc.Dispose();
+                mos.Dispose();
             }
             catch
             {
@@ -342,7 +345,10 @@ namespace ALBEVAN
                         catch { }
                         PartitionList.Add(info);
                     }
+                    mo.Dispose();
                 }
+                moc.Dispose();
+                mos.Dispose();
             }
             catch
             {

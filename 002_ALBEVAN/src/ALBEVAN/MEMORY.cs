@@ -145,7 +145,10 @@ namespace ALBEVAN
                 }
                 catch { }
                 memoryList.Add(myMemoryInfo);
+                mo1.Dispose();
             }
+            moc1.Dispose();
+            cimobject1.Dispose();
         }
 
         /// <summary>

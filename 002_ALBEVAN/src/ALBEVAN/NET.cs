@@ -132,7 +132,10 @@ namespace ALBEVAN
                     //添加NET
                     netList.Add(NetInfo);
                 }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mc.Dispose();
         }
         private static List<NetInfo> netList = new List<NetInfo>();
         /// <summary>
@@ -241,10 +244,14 @@ namespace ALBEVAN
                     try
                     { IP.WINSSecondaryServer = mo["WINSSecondaryServer"].ToString(); }
                     catch { }
+                    mo.Dispose();
                     // Stops at the first match; Index is expected to identify one configuration.
                     break;
                 }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mc.Dispose();
             return IP;
         }
 

@@ -140,7 +140,10 @@ namespace ALBEVAN
                     mUILanguages = ss.Substring(0, ss.Length - 2);
                 }
                 catch { }
+                m.Dispose();
             }
+            mocSystem.Dispose();
+            mcmSystem.Dispose();
             NotReady = false;
 
         }

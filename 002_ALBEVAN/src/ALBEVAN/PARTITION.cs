@@ -124,7 +124,10 @@ namespace ALBEVAN
                     }
                     catch { }
                     partitionList.Add(info);
+                    mo.Dispose();
                 }
+                moc.Dispose();
+                mos.Dispose();
             }
             catch
             {

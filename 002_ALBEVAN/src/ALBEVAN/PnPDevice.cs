@@ -220,15 +220,19 @@ namespace ALBEVAN
             try
             {
                 mos.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictStatus");
-                foreach (ManagementObject mo in mos.Get())
+                ManagementObjectCollection moc = mos.Get();
+                foreach (ManagementObject mo in moc)
                 {
                     s = mo["InstanceName"].ToString().ToUpper() ;
                     if (s.IndexOf(PNPDeviceID) == 0)
                     {
                         Status = !(Boolean)mo.Properties["PredictFailure"].Value;
+                        mo.Dispose();
                         break;
                     }
+                    mo.Dispose();
                 }
+                moc.Dispose();
             }
             catch { }
             #endregion
@@ -240,7 +244,8 @@ namespace ALBEVAN
             try
             {
                 mos.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictData");
-                foreach (ManagementObject mo in mos.Get())
+                ManagementObjectCollection moc = mos.Get();
+                foreach (ManagementObject mo in moc)
                 {
                     s1 = mo["InstanceName"].ToString().ToUpper();
                     if(s1.IndexOf(PNPDeviceID)== 0)
@@ -306,9 +311,12 @@ namespace ALBEVAN
                             }
                             catch { }
                         }
+                        mo.Dispose();
                         break;
                     }
+                    mo.Dispose();
                 }
+                moc.Dispose();
             }
             catch { }
             #endregion
@@ -319,7 +327,8 @@ namespace ALBEVAN
             try
             {
                 mos.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictThresholds");
-                foreach (ManagementObject mo in mos.Get())
+                ManagementObjectCollection moc = mos.Get();
+                foreach (ManagementObject mo in moc)
                 {
                     s2 = mo["InstanceName"].ToString().ToUpper();
                     if (s2.IndexOf(PNPDeviceID) == 0)
@@ -345,12 +354,16 @@ namespace ALBEVAN
                             }
                             catch { }
                         }
+                        mo.Dispose();
                         break;
                     }
+                    mo.Dispose();
                 }
+                moc.Dispose();
             }
             catch { }
             #endregion
+            mos.Dispose();
         }
     }
     public class SmartItem

@@ -46,7 +46,10 @@ namespace ALBEVAN
                 }
                 catch { }
                 soundList.Add(info);
+                mo.Dispose();
             }
+            mocSystem.Dispose();
+            mcmSystem.Dispose();
         }
 
         /// <summary>

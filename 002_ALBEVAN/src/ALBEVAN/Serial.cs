@@ -173,7 +173,10 @@ namespace ALBEVAN
                 catch { }
 
                 serialList.Add(info);
+                mo.Dispose();
             }
+            mocSystem.Dispose();
+            mcmSystem.Dispose();
         }
 
         /// <summary>
@@ -292,9 +295,13 @@ namespace ALBEVAN
                     }
                     catch { }
 
+                    mo.Dispose();
                     break;
                 }
+                mo.Dispose();
             }
+            mocSystem.Dispose();
+            mcmSystem.Dispose();
             return info;
         }
         #endregion

@@ -122,7 +122,10 @@ namespace ALBEVAN
                 catch { }
 
                 videoList.Add(videoInfo);
+                mo.Dispose();
             }
+            moc.Dispose();
+            mcl.Dispose();
         }
     }
 

@@ -68,7 +68,10 @@ namespace DMI
                     serialNumber = mo["SerialNumber"].ToString();
                 }
                 catch { }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mos.Dispose();
             NotReady = false;
         }
 

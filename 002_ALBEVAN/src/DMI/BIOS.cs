@@ -85,7 +85,10 @@ namespace DMI
                     sMBIOS = string.Format("{0}.{1}", mo["SMBIOSMajorVersion"], mo["SMBIOSMinorVersion"]);
                 }
                 catch { }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mos.Dispose();
             NotReady = false;
         }
 

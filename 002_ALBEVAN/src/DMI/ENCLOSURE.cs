@@ -108,7 +108,10 @@ namespace DMI
                     chassisTypes = chassisTypeText.Substring(0, chassisTypeText.Length - 1);
                 }
                 catch { }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mos.Dispose();
             NotReady = false;
         }
 

@@ -79,7 +79,10 @@ namespace DMI
                     sKUNumber = mo["SKUNumber"].ToString();
                 }
                 catch { }
+                mo.Dispose();
             }
+            moc.Dispose();
+            mos.Dispose();
             // Set even when no instances were returned, so the fields then stay "" with no retry.
             NotReady = false;
         }

@@ -29,6 +29,7 @@ namespace Performance
                 result = pc.NextValue();
             }
             catch { }
+            pc.Dispose();
             return result;
         }
 
