@@ -12,8 +12,8 @@ namespace ALBEVAN
     public class DISK
     {
         /// <summary>
-        /// Shared by all callers and cleared on every read, so a list reference taken earlier
-        /// changes when DiskList is read again.
+        /// Shared by all callers; every read puts a new list here, so a list reference taken
+        /// earlier keeps what it held when DiskList is read again.
         /// </summary>
         static private List<DiskInfo> diskList = new List<DiskInfo>();
 
@@ -37,9 +37,9 @@ namespace ALBEVAN
         /// </summary>
         static private void ReadDisk()
         {
-            // Clearing first means a repeated read never duplicates disks. It also means a
+            // A new list first means a repeated read never duplicates disks. It also means a
             // concurrent reader can see a partly filled list.
-            diskList.Clear();
+            diskList = new List<DiskInfo>();
             try
             {
                 ManagementClass mos = new ManagementClass("Win32_DiskDrive");
@@ -215,7 +215,7 @@ namespace ALBEVAN
         /// </summary>
         static public List<DiskInfo> DiskList
         {
-            // Every read re-queries WMI and returns the same shared list object, now refilled.
+            // Every read re-queries WMI and returns a new list.
             get
             {
                 ReadDisk();

@@ -12,8 +12,8 @@ namespace ALBEVAN
         }
         #region Read Memory
         /// <summary>
-        /// Static and shared by every instance; every read clears and refills it, so lists handed
-        /// out earlier change too.
+        /// Static and shared by every instance; every read puts a new list here, so lists handed
+        /// out earlier keep their contents.
         /// </summary>
         private static List<MemoryInfo> memoryList = new List<MemoryInfo>();
         static void ReadMemory()
@@ -25,7 +25,7 @@ namespace ALBEVAN
             ManagementClass cimobject1 = new ManagementClass("Win32_PhysicalMemory");
             ManagementObjectCollection moc1 = cimobject1.GetInstances();
 
-            memoryList.Clear();
+            memoryList = new List<MemoryInfo>();
 
             foreach (ManagementObject mo1 in moc1)
             {

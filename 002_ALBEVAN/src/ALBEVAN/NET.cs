@@ -20,15 +20,15 @@ namespace ALBEVAN
             ReadNet();
         }
         /// <summary>
-        /// Rebuilds the shared list from scratch on each call; two calls running at once would both
-        /// clear and add to the same list.
+        /// Rebuilds the shared list from scratch, as a new list, on each call; two calls running
+        /// at once may both add to the same list.
         /// </summary>
         private static void ReadNet()
         {
             ManagementClass mc = new ManagementClass("Win32_NetworkAdapter");
             ManagementObjectCollection moc = mc.GetInstances();
-            // Cleared first so adapters from an earlier query are not kept twice.
-            netList.Clear();
+            // A new list first so adapters from an earlier query are not kept twice.
+            netList = new List<NetInfo>();
             foreach (ManagementObject mo in moc)
             {
                 NetInfo NetInfo = new NetInfo();
@@ -139,8 +139,8 @@ namespace ALBEVAN
         }
         private static List<NetInfo> netList = new List<NetInfo>();
         /// <summary>
-        /// Each read runs a fresh WMI query and replaces the list contents, so a reference held
-        /// from an earlier read changes too.
+        /// Each read runs a fresh WMI query and returns a new list, so a reference held from an
+        /// earlier read keeps its contents.
         /// </summary>
         public static List<NetInfo> NetList { get { ReadNet(); return netList; } }
         /// <summary>

@@ -11,8 +11,8 @@ namespace ALBEVAN
     public class PARTITION
     {
         /// <summary>
-        /// Shared and cleared on each read, so any list reference handed out earlier changes
-        /// contents in place.
+        /// Shared; each read puts a new list here, so any list reference handed out earlier keeps
+        /// its contents.
         /// </summary>
         static private List<PartitionInfo> partitionList = new List<PartitionInfo>();
 
@@ -34,9 +34,9 @@ namespace ALBEVAN
         {
             try
             {
-                // The Clear sits inside the try, so the list is emptied even when the query fails
-                // straight after.
-                partitionList.Clear();
+                // The new list is made inside the try, so the list is empty even when the query
+                // fails straight after.
+                partitionList = new List<PartitionInfo>();
                 ManagementClass mos = new ManagementClass("Win32_DiskPartition");
                 ManagementObjectCollection moc = mos.GetInstances();
                 foreach (ManagementObject mo in moc)

@@ -16,7 +16,7 @@ namespace ALBEVAN
         {
             ManagementClass mcmSystem = new ManagementClass("Win32_SoundDevice");
             ManagementObjectCollection mocSystem = mcmSystem.GetInstances();
-            soundList.Clear();
+            soundList = new List<SoundInfo>();
             foreach (ManagementObject mo in mocSystem)
             {
                 SoundInfo info = new SoundInfo();

@@ -21,7 +21,7 @@ namespace ALBEVAN
         {
             ManagementClass mcmSystem = new ManagementClass("Win32_SerialPort");
             ManagementObjectCollection mocSystem = mcmSystem.GetInstances();
-            serialList.Clear();
+            serialList = new List<SerialInfo>();
             foreach (ManagementObject mo in mocSystem)
             {
                 SerialInfo info = new SerialInfo();

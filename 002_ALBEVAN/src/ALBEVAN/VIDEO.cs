@@ -18,9 +18,9 @@ namespace ALBEVAN
         {
             get
             {
-                // Every read of VideoList queries WMI again and rebuilds the shared list, so
-                // callers holding an earlier reference see its contents replaced; cache the result
-                // locally rather than reading this property in a loop.
+                // Every read of VideoList queries WMI again and returns a new list; callers holding
+                // an earlier reference keep its contents. Cache the result locally rather than
+                // reading this property in a loop.
                 ReadVideo();
                 return videoList;
             }
@@ -60,9 +60,9 @@ namespace ALBEVAN
             ManagementObjectCollection
                 moc = mcl.GetInstances();
 
-            // Clearing first keeps repeated queries from appending duplicates, since the list is
+            // A new list keeps repeated queries from appending duplicates, since the field is
             // static and shared by every caller and every VIDEO instance.
-            videoList.Clear();
+            videoList = new List<VideoInfo>();
 
             VideoInfo
                 videoInfo;
