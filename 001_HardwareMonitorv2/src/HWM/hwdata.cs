@@ -299,7 +299,7 @@ namespace HWM
                             this._Description = Caption + " 轉速";
                             break;
                         case DataUnit.Percentage:
-                            this._Description = Caption + " 轉速";
+                            this._Description = Caption + " 百分比";
                             break;
                         default:
                             this._Description = Caption + " 溫度";
