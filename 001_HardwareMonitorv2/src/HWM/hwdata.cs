@@ -143,33 +143,31 @@ namespace HWM
 
         public void Add(double Data)
         {
-            double newData = Data;
-
-            if (newData > this._DataMax)
+            if (Data > this._DataMax)
             {
-                this._DataMax = newData;
+                this._DataMax = Data;
             }
 
-            if (newData < this._DataMin)
+            if (Data < this._DataMin)
             {
-                this._DataMin = newData;
+                this._DataMin = Data;
             }
 
             // An average of exactly 0 counts as "no reading yet", so the next value replaces it
             // outright. An average that settles at 0 is reseeded the same way.
             if (this._DataAvg == 0)
             {
-                this._DataAvg = newData;
+                this._DataAvg = Data;
             }
 
             // Each reading pulls the average halfway toward itself, so recent values weigh most.
             // From 40, a reading of 50 gives 45.
-            this._DataAvg = (this._DataAvg + newData) / 2;
+            this._DataAvg = (this._DataAvg + Data) / 2;
             this.count++;
-            this.lblData.Text = string.Format(dataFormat, newData);
+            this.lblData.Text = string.Format(dataFormat, Data);
 
             // Both limits are inclusive, so a value equal to a limit keeps the normal colour.
-            if (newData <= this._LimitHigh && newData >= this._LimitLow)
+            if (Data <= this._LimitHigh && Data >= this._LimitLow)
             {
                 this.lblData.BackColor = this._ColorNormal;
             }
@@ -181,7 +179,7 @@ namespace HWM
             // Runs after the average and extremes change, so the title and max/min labels show
             // this reading.
             UpdateTitle();
-            OnTickEvent(count, newData, _DataAvg, _DataMax, _DataMin);
+            OnTickEvent(count, Data, _DataAvg, _DataMax, _DataMin);
         }
 
         public double DataMax { get { return this._DataMax; } }
@@ -200,8 +198,7 @@ namespace HWM
         {
             set
             {
-                int Digits = value;
-                switch (Digits)
+                switch (value)
                 {
                     case 0:
                         this._Digits = value;

@@ -50,8 +50,7 @@ namespace Hardware_Monitor_v2
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            Boolean boo = ALBEVAN.EC.InitEC();
-            if (!boo)
+            if (!ALBEVAN.EC.InitEC())
             {
                 switch (UI)
                 {
@@ -96,13 +95,13 @@ namespace Hardware_Monitor_v2
             txtBIOS.Text = DMI.BIOS.BIOSVersion;
             txtEC.Text = ALBEVAN.EC.Version;
             MBSN.Text = DMI.BASEBOARD.SerialNumber;
-            String A = ALBEVAN.CPU.Name;
+            String Value = ALBEVAN.CPU.Name;
             // Trademark marks and filler words are removed so the CPU name fits its label.
-            A = A.Replace("(R)", "");
-            A = A.Replace("(TM)", "");
-            A = A.Replace("Intel ", "");
-            A = A.Replace("CPU ", "");
-            CPUName.Text = A;
+            Value = Value.Replace("(R)", "");
+            Value = Value.Replace("(TM)", "");
+            Value = Value.Replace("Intel ", "");
+            Value = Value.Replace("CPU ", "");
+            CPUName.Text = Value;
 
             switch (UI)
             {
@@ -127,13 +126,13 @@ namespace Hardware_Monitor_v2
             DataCount.Text = string.Format(CountString, 0);
             // Sections are looked up by the board label, so the CRB/BAY renaming above must run
             // before any setting is read.
-            ALBEVAN.IniFile Setting = new ALBEVAN.IniFile(Application.StartupPath.ToString() + "\\Setting.ini");
+            ALBEVAN.IniFile Setting = new ALBEVAN.IniFile(Application.StartupPath + "\\Setting.ini");
             try
             {
-                A = Setting.IniReadString(txtMB.Text, "UNIT");
+                Value = Setting.IniReadString(txtMB.Text, "UNIT");
                 // Only "F" switches to Fahrenheit. Any other value, or a read failure, keeps
                 // Celsius.
-                if (A == "F")
+                if (Value == "F")
                 {
                     Unit = "℉";
                 }
@@ -143,8 +142,8 @@ namespace Hardware_Monitor_v2
             }
             try
             {
-                A = Setting.IniReadString(txtMB.Text, "INTERVAL");
-                Int16 TDelay = Convert.ToInt16(A);
+                Value = Setting.IniReadString(txtMB.Text, "INTERVAL");
+                Int16 TDelay = Convert.ToInt16(Value);
                 if (TDelay > 0 && TDelay < 1000)
                 {
                     // INTERVAL is in seconds, so 5 becomes 5000 ms. Values outside 1..999, or text
@@ -175,8 +174,8 @@ namespace Hardware_Monitor_v2
             {
                 // Only an explicit 0 hides the form. A missing or unreadable value keeps it
                 // visible.
-                Int16 Dipplay = Setting.IniReadInt16(txtMB.Text, "DISPLAY");
-                if (Dipplay == 0)
+                Int16 Display = Setting.IniReadInt16(txtMB.Text, "DISPLAY");
+                if (Display == 0)
                 {
                     DisplayForm = false;
                     Visible = false;
@@ -188,14 +187,14 @@ namespace Hardware_Monitor_v2
             }
             try
             {
-                A = Setting.IniReadString(txtMB.Text, "ITEM");
+                Value = Setting.IniReadString(txtMB.Text, "ITEM");
 
             }
             catch
             {
-                A = "";
+                Value = "";
             }
-            String[] HMItems = A.Split(',');
+            String[] HMItems = Value.Split(',');
             // Each configured item gets a 60-pixel row on top of a 182-pixel base. Three items
             // give 3 * 60 + 182 = 362. An empty ITEM value still splits into one element, so the
             // height covers one row.
@@ -218,9 +217,9 @@ namespace Hardware_Monitor_v2
                         // LimitLow is never above LimitHigh.
                         if (LowValue > HighValue)
                         {
-                            Double A1 = LowValue;
+                            Double Swap = LowValue;
                             LowValue = HighValue;
-                            HighValue = A1;
+                            HighValue = Swap;
                         }
                         HWM.hwdata HMData = new HWM.hwdata();
                         HMData.Caption = HMItem;
@@ -310,8 +309,8 @@ namespace Hardware_Monitor_v2
             // Whole power-on hours, with a year counted as 365 days. 1 year, 2 days and 3 hours
             // give 8760 + 48 + 3 = 8811.
             int OnHours = ALBEVAN.EC.PowerOnYears * 365 * 24 + ALBEVAN.EC.PowerOnDays * 24 + ALBEVAN.EC.PowerOnHours;
-            String PowerOpnOpnTiming = "{0} Hours = {1}/{2} [Year/Day], {3}/{4}/{5} [H:M:S]";
-            String TotalTime = string.Format(PowerOpnOpnTiming, OnHours,
+            String PowerOnTiming = "{0} Hours = {1}/{2} [Year/Day], {3}/{4}/{5} [H:M:S]";
+            String TotalTime = string.Format(PowerOnTiming, OnHours,
                 ALBEVAN.EC.PowerOnYears, ALBEVAN.EC.PowerOnDays, ALBEVAN.EC.PowerOnHours, ALBEVAN.EC.PowerOnMins, ALBEVAN.EC.PowerOnSecs);
             // The controller reports the power-button delay in 200 ms steps, so a raw 3 is logged
             // as 600 ms.
@@ -434,7 +433,7 @@ namespace Hardware_Monitor_v2
         }
         public void ReadData()
         {
-            double DT = 0.0;
+            double Reading = 0.0;
             // Row columns are date, unit, count, then one value per panel control. The header in
             // WriteLogTitle must list them in the same order, and panel order follows the ITEM
             // list.
@@ -447,59 +446,59 @@ namespace Hardware_Monitor_v2
                 switch (data.Caption)
                 {
                     case "CPU":
-                        DT = ALBEVAN.Temperature.CPU();
+                        Reading = ALBEVAN.Temperature.CPU();
                         if (Unit == "℉")
                         {
-                            DT = ConvertCtoF(DT);
+                            Reading = ConvertCtoF(Reading);
                         }
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
-                        NotifyCPU = string.Format("CPU: {0}{1}", DT, Unit);
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
+                        NotifyCPU = string.Format("CPU: {0}{1}", Reading, Unit);
                         break;
                     case "SYS":
-                        DT = ALBEVAN.Temperature.SYS();
+                        Reading = ALBEVAN.Temperature.SYS();
                         if (Unit == "℉")
                         {
-                            DT = ConvertCtoF(DT);
+                            Reading = ConvertCtoF(Reading);
                         }
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
                         break;
                     case "DISK":
-                        DT = ALBEVAN.Temperature.DISK0();
+                        Reading = ALBEVAN.Temperature.DISK0();
                         if (Unit == "℉")
                         {
-                            DT = ConvertCtoF(DT);
+                            Reading = ConvertCtoF(Reading);
                         }
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
-                        NotifyDISK = string.Format("DISK: {0}{1}", DT, Unit);
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
+                        NotifyDISK = string.Format("DISK: {0}{1}", Reading, Unit);
                         break;
                     case "DISK1":
-                        DT = ALBEVAN.Temperature.DISK1();
+                        Reading = ALBEVAN.Temperature.DISK1();
                         if (Unit == "℉")
                         {
-                            DT = ConvertCtoF(DT);
+                            Reading = ConvertCtoF(Reading);
                         }
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
                         break;
                     case "VCore":
-                        DT = ALBEVAN.Voltage.VCore();
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
+                        Reading = ALBEVAN.Voltage.VCore();
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
                         break;
                     case "3.3V":
-                        DT = ALBEVAN.Voltage.V33();
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
+                        Reading = ALBEVAN.Voltage.V33();
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
                         break;
                     case "5V":
-                        DT = ALBEVAN.Voltage.V5();
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
+                        Reading = ALBEVAN.Voltage.V5();
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
                         break;
                     case "12V":
-                        DT = ALBEVAN.Voltage.V12();
-                        LogFile.Add(string.Format("{0:##0.##}", DT));
+                        Reading = ALBEVAN.Voltage.V12();
+                        LogFile.Add(string.Format("{0:##0.##}", Reading));
                         break;
                 }
                 // Every panel control receives a value on every tick, which keeps its extremes in
                 // step with the log row.
-                data.Add(DT);
+                data.Add(Reading);
             }
             // The tray text follows whichever of CPU and DISK are configured. With neither, it is
             // left as set in the designer.
@@ -523,19 +522,16 @@ namespace Hardware_Monitor_v2
         public double ConvertCtoF(Int32 c)
         {
             // Celsius to Fahrenheit, for example 25 becomes 25 * 1.8 + 32 = 77.
-            Double F = c * 1.8 + 32;
-            return F;
+            return c * 1.8 + 32;
         }
         public double ConvertCtoF(float c)
         {
-            Double F = c * 1.8 + 32;
-            return F;
+            return c * 1.8 + 32;
         }
 
         public double ConvertCtoF(double c)
         {
-            Double F = c * 1.8 + 32;
-            return F;
+            return c * 1.8 + 32;
         }
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -628,7 +624,7 @@ namespace Hardware_Monitor_v2
         {
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             p.StartInfo.FileName = "notepad.exe";
-            p.StartInfo.Arguments = Application.StartupPath.ToString() + "\\Setting.ini";
+            p.StartInfo.Arguments = Application.StartupPath + "\\Setting.ini";
             p.Start();
         }
 
