@@ -7,13 +7,11 @@ namespace ALBEVAN
     {
         public static bool InitEC()
         {
-            bool rtn = XPORTIO.GPIO.InitGPIO();
-            return rtn;
+            return XPORTIO.GPIO.InitGPIO();
         }
         public static bool StopEC()
         {
-            bool rtn = XPORTIO.GPIO.StopGPIO();
-            return rtn;
+            return XPORTIO.GPIO.StopGPIO();
         }
         public static int Read(int Offset)
         {
@@ -471,7 +469,7 @@ namespace INPOUT32
             short shortPortAddress = short.Parse(HexPortAddress, System.Globalization.NumberStyles.HexNumber);
             try
             {
-                rtn = System.Convert.ToInt32(Inp32((short)shortPortAddress));
+                rtn = System.Convert.ToInt32(Inp32(shortPortAddress));
             }
             catch { }
             return rtn;
