@@ -138,8 +138,8 @@ namespace ALBEVAN
 			// Each count is 8 mV. For example, a raw 150 gives 150 * 0.008 = 1.2 V. An unlisted
 			// BIOS prefix, or a failed read, yields 0.
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "X72":
 				case "X7C":
@@ -171,8 +171,8 @@ namespace ALBEVAN
 		public static float DIMM()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "D18":
 				case "X8F":
@@ -190,8 +190,8 @@ namespace ALBEVAN
 		public static float BAT()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "D18":
 				case "X8F":
@@ -211,8 +211,8 @@ namespace ALBEVAN
 		public static float V138()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				// "D18" here goes through the monitor chip, not the EC path used by the other
 				// readings for that prefix.
@@ -240,8 +240,8 @@ namespace ALBEVAN
 		public static float V33()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "X72":
 				case "X7C":
@@ -272,8 +272,8 @@ namespace ALBEVAN
 		public static float V33BAT()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "D18":
 				case "X8F":
@@ -293,8 +293,8 @@ namespace ALBEVAN
 		public static float V5()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "X72":
 				case "X7C":
@@ -326,8 +326,8 @@ namespace ALBEVAN
 		public static float V12()
 		{
 			float Result = 0;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "X72":
 				case "X7C":
@@ -365,11 +365,11 @@ namespace ALBEVAN
 		public static int COM_Voltage_Get(int Port)
 		{
 			int Result = -1;
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
 			// Prefixes "X72"/"X7C" use the super I/O GPIO routines, which decode the pin pattern
 			// to 0/1/2. "D18"/"X7E"/"X8F" return the EC byte exactly as stored. Any other prefix
 			// or port leaves -1.
-			switch (BS)
+			switch (BIOS)
 			{
 				case "X72":
 				case "X7C":
@@ -383,27 +383,27 @@ namespace ALBEVAN
 					{
 						case 1:
 							// V5_TTL_TX1, V5_TTL_RX1
-							Result = (int)EC.Read(0xb0);
+							Result = EC.Read(0xb0);
 							break;
 						case 2:
 							// V5_TTL_TX2, V5_TTL_RX2
-							Result = (int)EC.Read(0xb1);
+							Result = EC.Read(0xb1);
 							break;
 						case 3:
 							// V5_TTL_TX3, V5_TTL_RX3
-							Result = (int)EC.Read(0xb3);
+							Result = EC.Read(0xb3);
 							break;
 						case 4:
 							// V5_TTL_TX4, V5_TTL_RX4
-							Result = (int)EC.Read(0xb4);
+							Result = EC.Read(0xb4);
 							break;
 						case 5:
 							// V5_TTL_TX5, V5_TTL_RX5
-							Result = (int)EC.Read(0xb5);
+							Result = EC.Read(0xb5);
 							break;
 						case 6:
 							// V5_TTL_TX6, V5_TTL_RX2
-							Result = (int)EC.Read(0xb6);
+							Result = EC.Read(0xb6);
 							break;
 					}
 
@@ -436,8 +436,8 @@ namespace ALBEVAN
 			// unchanged.
 			if (Voltage > 2) return (Result);
 
-			String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-			switch (BS)
+			String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+			switch (BIOS)
 			{
 				case "X72":
 				case "X7C":
@@ -453,7 +453,7 @@ namespace ALBEVAN
 							// V5_TTL_TX1, V5_TTL_RX1
 							EC.Write(0xb0, 0x00);
 							System.Threading.Thread.Sleep(Delay);
-							EC.Write(0xb0, (int)Voltage);
+							EC.Write(0xb0, Voltage);
 							// The return value is the EC readback, so a caller can compare it with
 							// the requested value to confirm the EC accepted it.
 							Result = EC.Read(0xb0);
@@ -462,35 +462,35 @@ namespace ALBEVAN
 							// V5_TTL_TX2, V5_TTL_RX2
 							EC.Write(0xb1, 0x00);
 							System.Threading.Thread.Sleep(Delay);
-							EC.Write(0xb1, (int)Voltage);
+							EC.Write(0xb1, Voltage);
 							Result = EC.Read(0xb1);
 							break;
 						case 3:
 							// V5_TTL_TX3, V5_TTL_RX3
 							EC.Write(0xb3, 0x00);
 							System.Threading.Thread.Sleep(Delay);
-							EC.Write(0xb3, (int)Voltage);
+							EC.Write(0xb3, Voltage);
 							Result = EC.Read(0xb3);
 							break;
 						case 4:
 							// V5_TTL_TX4, V5_TTL_RX4
 							EC.Write(0xb4, 0x00);
 							System.Threading.Thread.Sleep(Delay);
-							EC.Write(0xb4, (int)Voltage);
+							EC.Write(0xb4, Voltage);
 							Result = EC.Read(0xb4);
 							break;
 						case 5:
 							// V5_TTL_TX5, V5_TTL_RX5
 							EC.Write(0xb5, 0x00);
 							System.Threading.Thread.Sleep(Delay);
-							EC.Write(0xb5, (int)Voltage);
+							EC.Write(0xb5, Voltage);
 							Result = EC.Read(0xb5);
 							break;
 						case 6:
 							// V5_TTL_TX6, V5_TTL_RX2
 							EC.Write(0xb6, 0x00);
 							System.Threading.Thread.Sleep(Delay);
-							EC.Write(0xb6, (int)Voltage);
+							EC.Write(0xb6, Voltage);
 							Result = EC.Read(0xb6);
 							break;
 					}
@@ -590,7 +590,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM1_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Voltage = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -599,11 +599,11 @@ namespace ALBEVAN
 			Voltage &= COM1_DATA;
 			switch (Voltage)
 			{
-				case 0x03:
+				case COM1_0V:
 					return (0);
-				case 0x02:
+				case COM1_5V:
 					return (1);
-				case 0x01:
+				case COM1_12V:
 					return (2);
 			}
 
@@ -623,7 +623,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Set Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM1_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -656,11 +656,11 @@ namespace ALBEVAN
 			Data &= COM1_DATA;
 			switch (Data)
 			{
-				case 0x03:
+				case COM1_0V:
 					return (0);
-				case 0x02:
+				case COM1_5V:
 					return (1);
-				case 0x01:
+				case COM1_12V:
 					return (2);
 			}
 
@@ -703,7 +703,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM2_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Voltage = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -711,11 +711,11 @@ namespace ALBEVAN
 			// COM2 field is bits 2-3: 0x0c -> 0 (0V), 0x08 -> 1 (5V), 0x04 -> 2 (12V).
 			switch (Voltage)
 			{
-				case 0x08:
+				case COM2_5V:
 					return (1);
-				case 0x04:
+				case COM2_12V:
 					return (2);
-				case 0x0c:
+				case COM2_0V:
 					return (0);
 			}
 
@@ -735,7 +735,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Set Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM2_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -761,11 +761,11 @@ namespace ALBEVAN
 			Data &= COM2_DATA;
 			switch (Data)
 			{
-				case 0x08:
+				case COM2_5V:
 					return (1);
-				case 0x04:
+				case COM2_12V:
 					return (2);
-				case 0x0c:
+				case COM2_0V:
 					return (0);
 			}
 
@@ -804,25 +804,25 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			int Voltage = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
 			// Reads both halves of the split field. The 0xf5 bit 0x10 and the 0xf9 bit 0x40 are
 			// ORed into one code, which is then compared against COM3_0V/_5V/_12V.
 			Voltage &= COM3_DATA_F5;
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			int V1 = XPORTIO.GPIO.Read(0x2f);
+			int VoltageF9 = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			V1 &= COM3_DATA_F9;
-			Voltage = Voltage | V1;
+			VoltageF9 &= COM3_DATA_F9;
+			Voltage = Voltage | VoltageF9;
 			// Unlike the single-register ports, an unmatched combined pattern returns -1 here.
 			switch (Voltage)
 			{
 				case COM3_5V:
 					return (1);
-				case 0x10:
+				case COM3_12V:
 					return (2);
 				case COM3_0V:
 					return (0);
@@ -844,29 +844,29 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Set Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			// Both registers are masked before any write, so the saved values Data and D1 carry
+			// Both registers are masked before any write, so the saved values Data and DataF9 carry
 			// the other ports' bits. Every later write ORs into these saved values.
 			Data &= COM3_MASK_F5;
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			int D1 = XPORTIO.GPIO.Read(0x2f);
+			int DataF9 = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			D1 &= COM3_MASK_F9;
+			DataF9 &= COM3_MASK_F9;
 			// The register must be reselected before each write, because the last select was 0xf9.
 			// Skipping this write would send the 0xf5 pattern into 0xf9.
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			// Both halves are driven to their 0V bits first (0xf5 bit set, 0xf9 bit set) before
 			// the target pattern is applied.
 			XPORTIO.GPIO.Write(0x2f, Data | COM3_0V_F5);
 			System.Threading.Thread.Sleep(Delay);
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			XPORTIO.GPIO.Write(0x2f, D1 | COM3_0V_F9);
+			XPORTIO.GPIO.Write(0x2f, DataF9 | COM3_0V_F9);
 			System.Threading.Thread.Sleep(Delay);
 
 			switch (Voltage)
@@ -874,45 +874,45 @@ namespace ALBEVAN
 				case 0x01:
 					// 5V writes 0x00 to the 0xf5 field and 0x40 to the 0xf9 field. The reselects
 					// between them are required, as above.
-					XPORTIO.GPIO.Write(0x2e, 0xf5);
+					XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 					System.Threading.Thread.Sleep(Delay);
 					XPORTIO.GPIO.Write(0x2f, Data | COM3_5V_F5);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2e, 0xf9);
+					XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2f, D1 | COM3_5V_F9);
+					XPORTIO.GPIO.Write(0x2f, DataF9 | COM3_5V_F9);
 					System.Threading.Thread.Sleep(Delay);
 					break;
 				case 0x02:
-					XPORTIO.GPIO.Write(0x2e, 0xf5);
+					XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 					System.Threading.Thread.Sleep(Delay);
 					XPORTIO.GPIO.Write(0x2f, Data | COM3_12V_F5);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2e, 0xf9);
+					XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2f, D1 | COM3_12V_F9);
+					XPORTIO.GPIO.Write(0x2f, DataF9 | COM3_12V_F9);
 					System.Threading.Thread.Sleep(Delay);
 					break;
 			}
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
 			Data &= COM3_DATA_F5;
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			D1 = XPORTIO.GPIO.Read(0x2f);
+			DataF9 = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			D1 &= COM3_DATA_F9;
+			DataF9 &= COM3_DATA_F9;
 
-			Data = Data | D1;
+			Data = Data | DataF9;
 			switch (Data)
 			{
 				case COM3_5V:
 					return (1);
-				case 0x10:
+				case COM3_12V:
 					return (2);
 				case COM3_0V:
 					return (0);
@@ -953,7 +953,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM4_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Voltage = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -961,11 +961,11 @@ namespace ALBEVAN
 			// COM4 field is bits 5-6: 0x60 -> 0 (0V), 0x40 -> 1 (5V), 0x20 -> 2 (12V).
 			switch (Voltage)
 			{
-				case 0x40:
+				case COM4_5V:
 					return (1);
-				case 0x20:
+				case COM4_12V:
 					return (2);
-				case 0x60:
+				case COM4_0V:
 					return (0);
 			}
 
@@ -985,7 +985,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Set Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM4_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -1013,11 +1013,11 @@ namespace ALBEVAN
 			Data &= COM4_DATA;
 			switch (Data)
 			{
-				case 0x40:
+				case COM4_5V:
 					return (1);
-				case 0x20:
+				case COM4_12V:
 					return (2);
-				case 0x60:
+				case COM4_0V:
 					return (0);
 			}
 
@@ -1056,17 +1056,17 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			int Voltage = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
 			Voltage &= COM5_DATA_F5;
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			int V1 = XPORTIO.GPIO.Read(0x2f);
+			int VoltageF9 = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			V1 &= COM5_DATA_F9;
-			Voltage = Voltage | V1;
+			VoltageF9 &= COM5_DATA_F9;
+			Voltage = Voltage | VoltageF9;
 			// COM5 combined code is (0xf5 bit 0x01) | (0xf9 bit 0x80): 0x81 -> 0, 0x80 -> 1, 0x01
 			// -> 2. Anything else returns -1.
 			switch (Voltage)
@@ -1075,7 +1075,7 @@ namespace ALBEVAN
 					return (0);
 				case COM5_5V:
 					return (1);
-				case 0x01:
+				case COM5_12V:
 					return (2);
 			}
 
@@ -1095,63 +1095,63 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Set Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
 			Data &= COM5_MASK_F5;
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			int D1 = XPORTIO.GPIO.Read(0x2f);
+			int DataF9 = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			D1 &= COM5_MASK_F9;
-			// Reselects 0xf5 before writing, because D1 was just read with 0xf9 selected.
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			DataF9 &= COM5_MASK_F9;
+			// Reselects 0xf5 before writing, because DataF9 was just read with 0xf9 selected.
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			XPORTIO.GPIO.Write(0x2f, Data | COM5_0V_F5);
 			System.Threading.Thread.Sleep(Delay);
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			XPORTIO.GPIO.Write(0x2f, D1 | COM5_0V_F9);
+			XPORTIO.GPIO.Write(0x2f, DataF9 | COM5_0V_F9);
 			System.Threading.Thread.Sleep(Delay);
 
 			switch (Voltage)
 			{
 				case 0x01:
-					XPORTIO.GPIO.Write(0x2e, 0xf5);
+					XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 					System.Threading.Thread.Sleep(Delay);
 					XPORTIO.GPIO.Write(0x2f, Data | COM5_5V_F5);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2e, 0xf9);
+					XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2f, D1 | COM5_5V_F9);
+					XPORTIO.GPIO.Write(0x2f, DataF9 | COM5_5V_F9);
 					System.Threading.Thread.Sleep(Delay);
 					break;
 				case 0x02:
-					XPORTIO.GPIO.Write(0x2e, 0xf5);
+					XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 					System.Threading.Thread.Sleep(Delay);
 					XPORTIO.GPIO.Write(0x2f, Data | COM5_12V_F5);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2e, 0xf9);
+					XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 					System.Threading.Thread.Sleep(Delay);
-					XPORTIO.GPIO.Write(0x2f, D1 | COM5_12V_F9);
+					XPORTIO.GPIO.Write(0x2f, DataF9 | COM5_12V_F9);
 					System.Threading.Thread.Sleep(Delay);
 					break;
 			}
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf5);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 			System.Threading.Thread.Sleep(Delay);
 			Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
 			Data &= COM5_DATA_F5;
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
-			D1 = XPORTIO.GPIO.Read(0x2f);
+			DataF9 = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			D1 &= COM5_DATA_F9;
+			DataF9 &= COM5_DATA_F9;
 
-			Data = Data | D1;
+			Data = Data | DataF9;
 			switch (Data)
 			{
 				case COM5_0V:
@@ -1197,7 +1197,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Get Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM6_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Voltage = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -1232,7 +1232,7 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 
 			// Set Voltage
-			XPORTIO.GPIO.Write(0x2e, 0xf9);
+			XPORTIO.GPIO.Write(0x2e, COM6_Port);
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
@@ -1362,8 +1362,8 @@ namespace ALBEVAN
 			public static int Read(int Port)
 			{
 				int Result = -1;
-				String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-				switch (BS)
+				String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+				switch (BIOS)
 				{
 					case "X72":
 					case "X7C":
@@ -1377,27 +1377,27 @@ namespace ALBEVAN
 						{
 							case 1:
 								// V5_TTL_TX1, V5_TTL_RX1
-								Result = (int)EC.Read(0xb0);
+								Result = EC.Read(0xb0);
 								break;
 							case 2:
 								// V5_TTL_TX2, V5_TTL_RX2
-								Result = (int)EC.Read(0xb1);
+								Result = EC.Read(0xb1);
 								break;
 							case 3:
 								// V5_TTL_TX3, V5_TTL_RX3
-								Result = (int)EC.Read(0xb3);
+								Result = EC.Read(0xb3);
 								break;
 							case 4:
 								// V5_TTL_TX4, V5_TTL_RX4
-								Result = (int)EC.Read(0xb4);
+								Result = EC.Read(0xb4);
 								break;
 							case 5:
 								// V5_TTL_TX5, V5_TTL_RX5
-								Result = (int)EC.Read(0xb5);
+								Result = EC.Read(0xb5);
 								break;
 							case 6:
 								// V5_TTL_TX6, V5_TTL_RX2
-								Result = (int)EC.Read(0xb6);
+								Result = EC.Read(0xb6);
 								break;
 						}
 
@@ -1419,8 +1419,8 @@ namespace ALBEVAN
 				// is checked.
 				if (Voltage > 2) return (Result);
 
-				String BS = DMI.BIOS.BIOSVersion.Substring(0, 3);
-				switch (BS)
+				String BIOS = DMI.BIOS.BIOSVersion.Substring(0, 3);
+				switch (BIOS)
 				{
 					case "X72":
 					case "X7C":
@@ -1436,42 +1436,42 @@ namespace ALBEVAN
 								// V5_TTL_TX1, V5_TTL_RX1
 								EC.Write(0xb0, 0x00);
 								Thread.Sleep(Delay);
-								EC.Write(0xb0, (int)Voltage);
+								EC.Write(0xb0, Voltage);
 								Result = EC.Read(0xb0);
 								break;
 							case 2:
 								// V5_TTL_TX2, V5_TTL_RX2
 								EC.Write(0xb1, 0x00);
 								Thread.Sleep(Delay);
-								EC.Write(0xb1, (int)Voltage);
+								EC.Write(0xb1, Voltage);
 								Result = EC.Read(0xb1);
 								break;
 							case 3:
 								// V5_TTL_TX3, V5_TTL_RX3
 								EC.Write(0xb3, 0x00);
 								Thread.Sleep(Delay);
-								EC.Write(0xb3, (int)Voltage);
+								EC.Write(0xb3, Voltage);
 								Result = EC.Read(0xb3);
 								break;
 							case 4:
 								// V5_TTL_TX4, V5_TTL_RX4
 								EC.Write(0xb4, 0x00);
 								Thread.Sleep(Delay);
-								EC.Write(0xb4, (int)Voltage);
+								EC.Write(0xb4, Voltage);
 								Result = EC.Read(0xb4);
 								break;
 							case 5:
 								// V5_TTL_TX5, V5_TTL_RX5
 								EC.Write(0xb5, 0x00);
 								Thread.Sleep(Delay);
-								EC.Write(0xb5, (int)Voltage);
+								EC.Write(0xb5, Voltage);
 								Result = EC.Read(0xb5);
 								break;
 							case 6:
 								// V5_TTL_TX6, V5_TTL_RX2
 								EC.Write(0xb6, 0x00);
 								Thread.Sleep(Delay);
-								EC.Write(0xb6, (int)Voltage);
+								EC.Write(0xb6, Voltage);
 								Result = EC.Read(0xb6);
 								break;
 						}
@@ -1492,7 +1492,7 @@ namespace ALBEVAN
 					case 1:
 						return (X7C_COM1_Write(Voltage));
 					case 2:
-						return (X7C_COM2_Read(Voltage));
+						return (X7C_COM2_Write(Voltage));
 					case 3:
 						return (X7C_COM3_Write(Voltage));
 					case 4:
@@ -1534,7 +1534,7 @@ namespace ALBEVAN
 					case 1:
 						return (X7C_COM1_Read());
 					case 2:
-						return (X7C_COM2_Write());
+						return (X7C_COM2_Read());
 					case 3:
 						return (X7C_COM3_Read());
 					case 4:
@@ -1566,18 +1566,18 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM1_Port);
 				Thread.Sleep(Delay);
 				int Voltage = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Voltage &= COM1_DATA;
 				switch (Voltage)
 				{
-					case 0x03:
+					case COM1_0V:
 						return (0);
-					case 0x02:
+					case COM1_5V:
 						return (1);
-					case 0x01:
+					case COM1_12V:
 						return (2);
 				}
 
@@ -1597,7 +1597,7 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Set Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM1_Port);
 				Thread.Sleep(Delay);
 				int Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
@@ -1625,11 +1625,11 @@ namespace ALBEVAN
 				Data &= COM1_DATA;
 				switch (Data)
 				{
-					case 0x03:
+					case COM1_0V:
 						return (0);
-					case 0x02:
+					case COM1_5V:
 						return (1);
-					case 0x01:
+					case COM1_12V:
 						return (2);
 				}
 
@@ -1642,20 +1642,20 @@ namespace ALBEVAN
 				switch (Voltage)
 				{
 					case COMV._RI:
-						Result = X7C_COM2_Read(0);
+						Result = X7C_COM2_Write(0);
 						break;
 					case COMV._5V:
-						Result = X7C_COM2_Read(1);
+						Result = X7C_COM2_Write(1);
 						break;
 					case COMV._12V:
-						Result = X7C_COM2_Read(2);
+						Result = X7C_COM2_Write(2);
 						break;
 				}
 
 				return (Result);
 			}
 
-			private static int X7C_COM2_Write()
+			private static int X7C_COM2_Read()
 			{
 				// Set GPI5, GPI7
 				XPORTIO.GPIO.Write(0x2e, 0x87);
@@ -1668,18 +1668,18 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM2_Port);
 				Thread.Sleep(Delay);
 				int Voltage = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Voltage &= COM2_DATA;
 				switch (Voltage)
 				{
-					case 0x08:
+					case COM2_5V:
 						return (1);
-					case 0x04:
+					case COM2_12V:
 						return (2);
-					case 0x0c:
+					case COM2_0V:
 						return (0);
 				}
 
@@ -1690,7 +1690,7 @@ namespace ALBEVAN
 			/// Sets COM2 in the same way as the outer X7C_COM2_Voltage(int): mask to 0xf3, write
 			/// the 0V pattern, then 5V (0x08) or 12V (0x04), then read back.
 			/// </summary>
-			private static int X7C_COM2_Read(int Voltage)
+			private static int X7C_COM2_Write(int Voltage)
 			{
 				// Set GPI5, GPI7
 				XPORTIO.GPIO.Write(0x2e, 0x87);
@@ -1703,7 +1703,7 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Set Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM2_Port);
 				Thread.Sleep(Delay);
 				int Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
@@ -1729,11 +1729,11 @@ namespace ALBEVAN
 				Data &= COM2_DATA;
 				switch (Data)
 				{
-					case 0x08:
+					case COM2_5V:
 						return (1);
-					case 0x04:
+					case COM2_12V:
 						return (2);
-					case 0x0c:
+					case COM2_0V:
 						return (0);
 				}
 
@@ -1772,22 +1772,22 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 				Thread.Sleep(Delay);
 				int Voltage = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Voltage &= COM3_DATA_F5;
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 				Thread.Sleep(Delay);
-				int V1 = XPORTIO.GPIO.Read(0x2f);
+				int VoltageF9 = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
-				V1 &= COM3_DATA_F9;
-				Voltage = Voltage | V1;
+				VoltageF9 &= COM3_DATA_F9;
+				Voltage = Voltage | VoltageF9;
 				switch (Voltage)
 				{
 					case COM3_5V:
 						return (1);
-					case 0x10:
+					case COM3_12V:
 						return (2);
 					case COM3_0V:
 						return (0);
@@ -1809,69 +1809,69 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Set Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 				Thread.Sleep(Delay);
 				int Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				// Both halves are masked and saved first. After that, each write is preceded by
 				// its own register select.
 				Data &= COM3_MASK_F5;
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 				Thread.Sleep(Delay);
-				int D1 = XPORTIO.GPIO.Read(0x2f);
+				int DataF9 = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
-				D1 &= COM3_MASK_F9;
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				DataF9 &= COM3_MASK_F9;
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 				Thread.Sleep(Delay);
 				XPORTIO.GPIO.Write(0x2f, Data | COM3_0V_F5);
 				Thread.Sleep(Delay);
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 				Thread.Sleep(Delay);
-				XPORTIO.GPIO.Write(0x2f, D1 | COM3_0V_F9);
+				XPORTIO.GPIO.Write(0x2f, DataF9 | COM3_0V_F9);
 				Thread.Sleep(Delay);
 
 				switch (Voltage)
 				{
 					case 0x01:
-						XPORTIO.GPIO.Write(0x2e, 0xf5);
+						XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 						Thread.Sleep(Delay);
 						XPORTIO.GPIO.Write(0x2f, Data | COM3_5V_F5);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2e, 0xf9);
+						XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2f, D1 | COM3_5V_F9);
+						XPORTIO.GPIO.Write(0x2f, DataF9 | COM3_5V_F9);
 						Thread.Sleep(Delay);
 						break;
 					case 0x02:
-						XPORTIO.GPIO.Write(0x2e, 0xf5);
+						XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 						Thread.Sleep(Delay);
 						XPORTIO.GPIO.Write(0x2f, Data | COM3_12V_F5);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2e, 0xf9);
+						XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2f, D1 | COM3_12V_F9);
+						XPORTIO.GPIO.Write(0x2f, DataF9 | COM3_12V_F9);
 						Thread.Sleep(Delay);
 						break;
 				}
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F5);
 				Thread.Sleep(Delay);
 				Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Data &= COM3_DATA_F5;
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 				Thread.Sleep(Delay);
-				D1 = XPORTIO.GPIO.Read(0x2f);
+				DataF9 = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
-				D1 &= COM3_DATA_F9;
+				DataF9 &= COM3_DATA_F9;
 
-				Data = Data | D1;
+				Data = Data | DataF9;
 				switch (Data)
 				{
 					case COM3_5V:
 						return (1);
-					case 0x10:
+					case COM3_12V:
 						return (2);
 					case COM3_0V:
 						return (0);
@@ -1912,18 +1912,18 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM4_Port);
 				Thread.Sleep(Delay);
 				int Voltage = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Voltage &= COM4_DATA;
 				switch (Voltage)
 				{
-					case 0x40:
+					case COM4_5V:
 						return (1);
-					case 0x20:
+					case COM4_12V:
 						return (2);
-					case 0x60:
+					case COM4_0V:
 						return (0);
 				}
 
@@ -1943,7 +1943,7 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Set Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM4_Port);
 				Thread.Sleep(Delay);
 				int Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
@@ -1969,11 +1969,11 @@ namespace ALBEVAN
 				Data &= COM4_DATA;
 				switch (Data)
 				{
-					case 0x40:
+					case COM4_5V:
 						return (1);
-					case 0x20:
+					case COM4_12V:
 						return (2);
-					case 0x60:
+					case COM4_0V:
 						return (0);
 				}
 
@@ -2012,17 +2012,17 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 				Thread.Sleep(Delay);
 				int Voltage = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Voltage &= COM5_DATA_F5;
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 				Thread.Sleep(Delay);
-				int V1 = XPORTIO.GPIO.Read(0x2f);
+				int VoltageF9 = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
-				V1 &= COM5_DATA_F9;
-				Voltage = Voltage | V1;
+				VoltageF9 &= COM5_DATA_F9;
+				Voltage = Voltage | VoltageF9;
 				switch (Voltage)
 				{
 					case COM5_0V:
@@ -2049,64 +2049,64 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Set Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 				Thread.Sleep(Delay);
 				int Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				// Split-field write for COM5. The 0xf5 bit 0x01 and the 0xf9 bit 0x80 are first
 				// both set (0V), then set to the target: 5V = 0x00/0x80, 12V = 0x01/0x00.
 				Data &= COM5_MASK_F5;
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 				Thread.Sleep(Delay);
-				int D1 = XPORTIO.GPIO.Read(0x2f);
+				int DataF9 = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
-				D1 &= COM5_MASK_F9;
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				DataF9 &= COM5_MASK_F9;
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 				Thread.Sleep(Delay);
 				XPORTIO.GPIO.Write(0x2f, Data | COM5_0V_F5);
 				Thread.Sleep(Delay);
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 				Thread.Sleep(Delay);
-				XPORTIO.GPIO.Write(0x2f, D1 | COM5_0V_F9);
+				XPORTIO.GPIO.Write(0x2f, DataF9 | COM5_0V_F9);
 				Thread.Sleep(Delay);
 
 				switch (Voltage)
 				{
 					case 0x01:
-						XPORTIO.GPIO.Write(0x2e, 0xf5);
+						XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 						Thread.Sleep(Delay);
 						XPORTIO.GPIO.Write(0x2f, Data | COM5_5V_F5);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2e, 0xf9);
+						XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2f, D1 | COM5_5V_F9);
+						XPORTIO.GPIO.Write(0x2f, DataF9 | COM5_5V_F9);
 						Thread.Sleep(Delay);
 						break;
 					case 0x02:
-						XPORTIO.GPIO.Write(0x2e, 0xf5);
+						XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 						Thread.Sleep(Delay);
 						XPORTIO.GPIO.Write(0x2f, Data | COM5_12V_F5);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2e, 0xf9);
+						XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 						Thread.Sleep(Delay);
-						XPORTIO.GPIO.Write(0x2f, D1 | COM5_12V_F9);
+						XPORTIO.GPIO.Write(0x2f, DataF9 | COM5_12V_F9);
 						Thread.Sleep(Delay);
 						break;
 				}
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf5);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F5);
 				Thread.Sleep(Delay);
 				Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
 				Data &= COM5_DATA_F5;
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM5_Port_F9);
 				Thread.Sleep(Delay);
-				D1 = XPORTIO.GPIO.Read(0x2f);
+				DataF9 = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
-				D1 &= COM5_DATA_F9;
+				DataF9 &= COM5_DATA_F9;
 
-				Data = Data | D1;
+				Data = Data | DataF9;
 				switch (Data)
 				{
 					case COM5_0V:
@@ -2152,7 +2152,7 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Get Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM6_Port);
 				Thread.Sleep(Delay);
 				int Voltage = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
@@ -2185,7 +2185,7 @@ namespace ALBEVAN
 				Thread.Sleep(Delay);
 
 				// Set Voltage
-				XPORTIO.GPIO.Write(0x2e, 0xf9);
+				XPORTIO.GPIO.Write(0x2e, COM6_Port);
 				Thread.Sleep(Delay);
 				int Data = XPORTIO.GPIO.Read(0x2f);
 				Thread.Sleep(Delay);
