@@ -11,7 +11,7 @@ namespace ALBEVAN
     {
         public OS()
         {
-            ReadOPERATIONSYSTEM();
+            ReadOS();
         }
 
 
@@ -38,7 +38,7 @@ namespace ALBEVAN
         #endregion
 
         #region Get Data
-        private static void ReadOPERATIONSYSTEM()
+        private static void ReadOS()
         {
             ManagementClass mcmSystem = new ManagementClass("Win32_OperatingSystem");
             ManagementObjectCollection mocSystem = mcmSystem.GetInstances();
@@ -73,10 +73,8 @@ namespace ALBEVAN
                 catch { }
                 try
                 {
-                    String WS_SV_DA = "";
                     productType = "";
-                    WS_SV_DA = m["ProductType"].ToString();
-                    switch (WS_SV_DA)
+                    switch (m["ProductType"].ToString())
                     {
                         case "1":
                             productType = "WorkStation"; break;
@@ -116,8 +114,7 @@ namespace ALBEVAN
                 //Install Date
                 try
                 {
-                    DateTime dt = ManagementDateTimeConverter.ToDateTime(m["InstallDate"].ToString());
-                    installDate = dt.ToString();
+                    installDate = ManagementDateTimeConverter.ToDateTime(m["InstallDate"].ToString()).ToString();
                 }
                 catch { }
 
@@ -131,13 +128,13 @@ namespace ALBEVAN
                 //MUILanguages
                 try
                 {
-                    string[] rt = (string[])m["MUILanguages"];
-                    string ss = "";
-                    foreach (string s in rt)
+                    string[] languages = (string[])m["MUILanguages"];
+                    string list = "";
+                    foreach (string language in languages)
                     {
-                        ss += s + ", ";
+                        list += language + ", ";
                     }
-                    mUILanguages = ss.Substring(0, ss.Length - 2);
+                    mUILanguages = list.Substring(0, list.Length - 2);
                 }
                 catch { }
                 m.Dispose();
@@ -147,40 +144,40 @@ namespace ALBEVAN
             NotReady = false;
 
         }
-        public static string Name { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return name; } }
-        public static string _Name { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Name : " + name; } }
-        public static string Manufacturer { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return manufacturer; } }
-        public static string _Manufacturer { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Manufacturer: " + manufacturer; } }
-        public static string Version { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return version; } }
-        public static string _Version { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Version : " + version; } }
-        public static string ProductType { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return productType; } }
-        public static string _ProductType { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Product Type : " + productType; } }
-        public static string OSArchitecture { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return oSArchitecture; } }
-        public static string _OSArchitecture { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "OS Architecture : " + oSArchitecture; } }
-        public static string Organization { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return organization; } }
-        public static string _Organization { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Organization : " + organization; } }
-        public static string RegisteredUser { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return registeredUser; } }
-        public static string _RegisteredUser { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Registered User : " + registeredUser; } }
-        public static string SerialNumber { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return serialNumber; } }
-        public static string _SerialNumber { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Serial Number : " + serialNumber; } }
-        public static string CodeSet { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return codeSet; } }
-        public static string _CodeSet { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "CodeSet : " + codeSet; } }
-        public static string CountryCode { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return countryCode; } }
-        public static string _CountryCode { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "CountryCode : " + countryCode; } }
-        public static string CurrentTimeZone { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return currentTimeZone; } }
-        public static string _CurrentTimeZone { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Current TimeZone : " + currentTimeZone; } }
-        public static string OSLanguage { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return oSLanguage; } }
-        public static string _OSLanguage { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "OS Language : " + oSLanguage; } }
-        public static string InstallDate { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return installDate; } }
-        public static string _InstallDate { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Install Date : " + installDate; } }
-        public static string LastBootUpTime { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return lastBootUpTime; } }
-        public static string _LastBootUpTime { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Last BootUp Time : " + lastBootUpTime; } }
-        public static string MUILanguages { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return mUILanguages; } }
-        public static string _MUILanguages { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "MUI Languages : " + mUILanguages; } }
-        public static string ServicePackVersion { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return servicePackVersion; } }
-        public static string _ServicePackVersion { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "ServicePack Version : " + servicePackVersion; } }
-        public static string Locale { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return locale; } }
-        public static string _Locale { get { if (NotReady) { ReadOPERATIONSYSTEM(); } return "Locale : " + Locale; } }
+        public static string Name { get { if (NotReady) { ReadOS(); } return name; } }
+        public static string _Name { get { if (NotReady) { ReadOS(); } return "Name : " + name; } }
+        public static string Manufacturer { get { if (NotReady) { ReadOS(); } return manufacturer; } }
+        public static string _Manufacturer { get { if (NotReady) { ReadOS(); } return "Manufacturer: " + manufacturer; } }
+        public static string Version { get { if (NotReady) { ReadOS(); } return version; } }
+        public static string _Version { get { if (NotReady) { ReadOS(); } return "Version : " + version; } }
+        public static string ProductType { get { if (NotReady) { ReadOS(); } return productType; } }
+        public static string _ProductType { get { if (NotReady) { ReadOS(); } return "Product Type : " + productType; } }
+        public static string OSArchitecture { get { if (NotReady) { ReadOS(); } return oSArchitecture; } }
+        public static string _OSArchitecture { get { if (NotReady) { ReadOS(); } return "OS Architecture : " + oSArchitecture; } }
+        public static string Organization { get { if (NotReady) { ReadOS(); } return organization; } }
+        public static string _Organization { get { if (NotReady) { ReadOS(); } return "Organization : " + organization; } }
+        public static string RegisteredUser { get { if (NotReady) { ReadOS(); } return registeredUser; } }
+        public static string _RegisteredUser { get { if (NotReady) { ReadOS(); } return "Registered User : " + registeredUser; } }
+        public static string SerialNumber { get { if (NotReady) { ReadOS(); } return serialNumber; } }
+        public static string _SerialNumber { get { if (NotReady) { ReadOS(); } return "Serial Number : " + serialNumber; } }
+        public static string CodeSet { get { if (NotReady) { ReadOS(); } return codeSet; } }
+        public static string _CodeSet { get { if (NotReady) { ReadOS(); } return "CodeSet : " + codeSet; } }
+        public static string CountryCode { get { if (NotReady) { ReadOS(); } return countryCode; } }
+        public static string _CountryCode { get { if (NotReady) { ReadOS(); } return "CountryCode : " + countryCode; } }
+        public static string CurrentTimeZone { get { if (NotReady) { ReadOS(); } return currentTimeZone; } }
+        public static string _CurrentTimeZone { get { if (NotReady) { ReadOS(); } return "Current TimeZone : " + currentTimeZone; } }
+        public static string OSLanguage { get { if (NotReady) { ReadOS(); } return oSLanguage; } }
+        public static string _OSLanguage { get { if (NotReady) { ReadOS(); } return "OS Language : " + oSLanguage; } }
+        public static string InstallDate { get { if (NotReady) { ReadOS(); } return installDate; } }
+        public static string _InstallDate { get { if (NotReady) { ReadOS(); } return "Install Date : " + installDate; } }
+        public static string LastBootUpTime { get { if (NotReady) { ReadOS(); } return lastBootUpTime; } }
+        public static string _LastBootUpTime { get { if (NotReady) { ReadOS(); } return "Last BootUp Time : " + lastBootUpTime; } }
+        public static string MUILanguages { get { if (NotReady) { ReadOS(); } return mUILanguages; } }
+        public static string _MUILanguages { get { if (NotReady) { ReadOS(); } return "MUI Languages : " + mUILanguages; } }
+        public static string ServicePackVersion { get { if (NotReady) { ReadOS(); } return servicePackVersion; } }
+        public static string _ServicePackVersion { get { if (NotReady) { ReadOS(); } return "ServicePack Version : " + servicePackVersion; } }
+        public static string Locale { get { if (NotReady) { ReadOS(); } return locale; } }
+        public static string _Locale { get { if (NotReady) { ReadOS(); } return "Locale : " + Locale; } }
 
 
         #endregion
