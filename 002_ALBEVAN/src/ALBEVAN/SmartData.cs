@@ -104,7 +104,7 @@ namespace ALBEVAN
         {252, "Newly added bad Flash Block"},
         {254, "Free fall protection"}
         };
-        #region properity
+        #region Properties
         /// <summary>
         /// True when the drive does not predict failure. Stays false if no matching WMI instance is
         /// found or the query fails.
@@ -215,7 +215,7 @@ namespace ALBEVAN
             // SMART failure-predict classes are in the root\wmi namespace, not the default
             // namespace.
             mos.Scope = new System.Management.ManagementScope(@"\root\wmi");
-            string s;
+            string statusInstanceName;
             #region Status
             try
             {
@@ -223,8 +223,8 @@ namespace ALBEVAN
                 ManagementObjectCollection moc = mos.Get();
                 foreach (ManagementObject mo in moc)
                 {
-                    s = mo["InstanceName"].ToString().ToUpper() ;
-                    if (s.IndexOf(PNPDeviceID) == 0)
+                    statusInstanceName = mo["InstanceName"].ToString().ToUpper() ;
+                    if (statusInstanceName.IndexOf(PNPDeviceID) == 0)
                     {
                         Status = !(Boolean)mo.Properties["PredictFailure"].Value;
                         mo.Dispose();
@@ -237,9 +237,9 @@ namespace ALBEVAN
             catch { }
             #endregion
             #region Data
-            string s1;
-            byte[] b1;
-            int i1, i2;
+            string dataInstanceName;
+            byte[] dataBytes;
+            int dataRecord, dataId;
             SmartItem si;
             try
             {
@@ -247,65 +247,65 @@ namespace ALBEVAN
                 ManagementObjectCollection moc = mos.Get();
                 foreach (ManagementObject mo in moc)
                 {
-                    s1 = mo["InstanceName"].ToString().ToUpper();
-                    if(s1.IndexOf(PNPDeviceID)== 0)
+                    dataInstanceName = mo["InstanceName"].ToString().ToUpper();
+                    if(dataInstanceName.IndexOf(PNPDeviceID)== 0)
                     {
                         // The VendorSpecific block holds up to 30 attribute records of 12 bytes
                         // each, starting at byte 2: ID at +0, current at +3, worst at +4, raw data
                         // from +5.
-                        b1 = (byte[])mo.Properties["VendorSpecific"].Value;
-                        for(i1=0;i1<30;i1++)
+                        dataBytes = (byte[])mo.Properties["VendorSpecific"].Value;
+                        for(dataRecord=0;dataRecord<30;dataRecord++)
                         {
                             try
                             {
                                 // A record with ID 0 is an empty slot and is skipped. A record
                                 // that runs past the array end throws and is dropped by the inner
                                 // catch.
-                                i2 = b1[i1 * 12 + 2];
-                                if (i2 == 0)
+                                dataId = dataBytes[dataRecord * 12 + 2];
+                                if (dataId == 0)
                                 {
                                     continue;
                                 }
                                 si = new SmartItem();
-                                si.ID = i2;
-                                si.Current = b1[i1 * 12 + 5];
-                                si.Worst = b1[i1 * 12 + 6];
+                                si.ID = dataId;
+                                si.Current = dataBytes[dataRecord * 12 + 5];
+                                si.Worst = dataBytes[dataRecord * 12 + 6];
                                 // Data1 to Data3 are little-endian unsigned 16-bit words from
                                 // the raw value.
-                                si.Data1 = BitConverter.ToUInt16(b1, i1 * 12 + 7);
-                                si.Data2 = BitConverter.ToUInt16(b1, i1 * 12 + 9);
-                                si.Data3 = BitConverter.ToUInt16(b1, i1 * 12 + 11);
-                                if (i2 == 194)
+                                si.Data1 = BitConverter.ToUInt16(dataBytes, dataRecord * 12 + 7);
+                                si.Data2 = BitConverter.ToUInt16(dataBytes, dataRecord * 12 + 9);
+                                si.Data3 = BitConverter.ToUInt16(dataBytes, dataRecord * 12 + 11);
+                                if (dataId == 194)
                                 {
                                     temperature = si.Data1;
                                 }
-                                if (i2 == 5)
+                                if (dataId == 5)
                                 {
                                     reallocatedSector = si.Data1;
                                 }
-                                if (i2 == 9)
+                                if (dataId == 9)
                                 {
                                     powerOnHours = si.Data1;
                                 }
-                                if (i2 == 12)
+                                if (dataId == 12)
                                 {
                                     powerOnCycle = si.Data1;
                                 }
-                                if (i2 == 241)
+                                if (dataId == 241)
                                 {
                                     // Joins two 16-bit words into one count: Data1 = 100 and Data2
                                     // = 2 give 100 + 2 * 65536 = 131172, worked out in long.
                                     totalHostWrites = si.Data1 + (long)si.Data2 * 65536;
                                 }
-                                if (i2 == 242)
+                                if (dataId == 242)
                                 {
                                     totalHostReads = si.Data1 + (long)si.Data2 * 65536;
                                 }
                                 // Only IDs in the name table go into AttribList; the named fields
                                 // above are set even for IDs missing from it.
-                                if (AttributeName.ContainsKey(i2))
+                                if (AttributeName.ContainsKey(dataId))
                                 {
-                                    si.Name = AttributeName[i2];
+                                    si.Name = AttributeName[dataId];
                                     _AttribList.Add(si);
                                 }
                             }
@@ -320,36 +320,36 @@ namespace ALBEVAN
             }
             catch { }
             #endregion
-            #region Thresold
-            string s2;
-            byte[] b2;
-            int i3, i4;
+            #region Thresholds
+            string thresholdInstanceName;
+            byte[] thresholdBytes;
+            int thresholdRecord, thresholdId;
             try
             {
                 mos.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictThresholds");
                 ManagementObjectCollection moc = mos.Get();
                 foreach (ManagementObject mo in moc)
                 {
-                    s2 = mo["InstanceName"].ToString().ToUpper();
-                    if (s2.IndexOf(PNPDeviceID) == 0)
+                    thresholdInstanceName = mo["InstanceName"].ToString().ToUpper();
+                    if (thresholdInstanceName.IndexOf(PNPDeviceID) == 0)
                     {
-                        b2 = (byte[])mo.Properties["VendorSpecific"].Value;
+                        thresholdBytes = (byte[])mo.Properties["VendorSpecific"].Value;
                         // Uses the same 12-byte record layout; the threshold byte is at record
                         // offset +3 and is matched to existing items by ID, so it must run after
                         // the data section.
-                        for (i3 = 0; i3 < 30; i3++)
+                        for (thresholdRecord = 0; thresholdRecord < 30; thresholdRecord++)
                         {
                             try
                             {
-                                i4 = b2[i3 * 12 + 2];
-                                if (i4 == 0)
+                                thresholdId = thresholdBytes[thresholdRecord * 12 + 2];
+                                if (thresholdId == 0)
                                 {
                                     continue;
                                 }
                                 foreach (SmartItem item in AttribList)
                                 {
-                                    if (item.ID == i4)
-                                        item.Threshold = b2[i3 * 12 + 3];
+                                    if (item.ID == thresholdId)
+                                        item.Threshold = thresholdBytes[thresholdRecord * 12 + 3];
                                 }
                             }
                             catch { }
