@@ -47,7 +47,7 @@ namespace ALBEVAN
                 try
                 {
                     // This derived voltage is not stored. The field keeps the raw WMI value.
-                    int current = System.Convert.ToInt32((mp["CurrentVoltage"])) & 0x7F;
+                    int current = System.Convert.ToInt32(mp["CurrentVoltage"]) & 0x7F;
                     float currentVoltage1 = current;
                     currentVoltage1 /= 10;
 

@@ -206,8 +206,7 @@ namespace ALBEVAN
             byte[] bytes = new byte[hexString.Length / 2];
             for (int i = 0; i < hexString.Length; i += 2)
                 bytes[i / 2] = Convert.ToByte(hexString.Substring(i, 2), 16);
-            string s = System.Text.Encoding.Default.GetString(bytes);
-            return s;
+            return System.Text.Encoding.Default.GetString(bytes);
         }
 
         /// <summary>
@@ -251,14 +250,14 @@ namespace ALBEVAN
                 {
                     // Defaults to empty so that a partition with no readable DiskIndex does not
                     // throw during the comparison.
-                    string DindeX = "";
+                    string PartitionDiskIndex = "";
                     try
                     {
-                        DindeX = mo["DiskIndex"].ToString();
+                        PartitionDiskIndex = mo["DiskIndex"].ToString();
                     }
                     catch { }
 
-                    if (DindeX == DiskIndex)
+                    if (PartitionDiskIndex == DiskIndex)
                     {
                         PartitionInfo info = new PartitionInfo();
                         try

@@ -197,13 +197,13 @@ namespace ALBEVAN
             ManagementObjectCollection mocSystem = mcmSystem.GetInstances();
             foreach (ManagementObject mo in mocSystem)
             {
-                string buf = "";
+                string configName = "";
                 try
-                { buf = mo["Name"].ToString(); }
+                { configName = mo["Name"].ToString(); }
                 catch { }
-                if (buf == Name)
+                if (configName == Name)
                 {
-                    info.Name = buf;
+                    info.Name = configName;
                     try
                     {
                         info.BinaryModeEnabled = mo["BinaryModeEnabled"].ToString();

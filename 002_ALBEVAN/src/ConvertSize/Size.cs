@@ -13,39 +13,39 @@ namespace ConvertSize
         {
             // The ulong is converted to float, so values above 2^24 lose low digits. The output
             // shows at most one decimal, so this rarely changes the text.
-            return ToSize1(Convert.ToSingle(size), "#,###.# ");
+            return ToBinarySize(Convert.ToSingle(size), "#,###.# ");
         }
 
         public static string ToHDDString(ulong size)
         {
-            return ToSize2(Convert.ToSingle(size), "#,###.# ");
+            return ToDecimalSize(Convert.ToSingle(size), "#,###.# ");
         }
 
         public static string ToString(float size)
         {
-            return ToSize1(size, "#,###.# ");
+            return ToBinarySize(size, "#,###.# ");
         }
 
         public static string ToString(ulong size, string format)
         {
-            return ToSize1(Convert.ToSingle(size), format);
+            return ToBinarySize(Convert.ToSingle(size), format);
         }
 
         public static string ToString(float size, string format)
         {
-            return ToSize1(size, format);
+            return ToBinarySize(size, format);
         }
 
         public static string ToString(string size)
         {
             // Convert.ToSingle parses with the current culture and throws FormatException on bad
             // text. A null string gives 0, which formats as "0".
-            return ToSize1(Convert.ToSingle(size), "#,###.# ");
+            return ToBinarySize(Convert.ToSingle(size), "#,###.# ");
         }
 
         public static string ToString(string size, string format)
         {
-            return ToSize1(Convert.ToSingle(size), format);
+            return ToBinarySize(Convert.ToSingle(size), format);
         }
 
 
@@ -55,34 +55,32 @@ namespace ConvertSize
         /// </summary>
         public static string KToString(ulong size)
         {
-            return ToSize1(Convert.ToSingle(size) * 1024, "#,###.# ");
+            return ToBinarySize(Convert.ToSingle(size) * 1024, "#,###.# ");
         }
 
         public static string KToString(float size)
         {
-            return ToSize1(size * 1024, "#,###.# ");
+            return ToBinarySize(size * 1024, "#,###.# ");
         }
 
         public static string KToString(ulong size, string format)
         {
-            return ToSize1(Convert.ToSingle(size) * 1024, format);
+            return ToBinarySize(Convert.ToSingle(size) * 1024, format);
         }
 
         public static string KToString(float size, string format)
         {
-            return ToSize1(size * 1024, format);
+            return ToBinarySize(size * 1024, format);
         }
 
         public static string KToString(string size)
         {
-            float dsize = Convert.ToSingle(size) * 1024;
-            return ToSize1(dsize, "#,###.# ");
+            return ToBinarySize(Convert.ToSingle(size) * 1024, "#,###.# ");
         }
 
         public static string KToString(string size, string format)
         {
-            float dsize = Convert.ToSingle(size) * 1024;
-            return ToSize1(dsize, format);
+            return ToBinarySize(Convert.ToSingle(size) * 1024, format);
         }
 
 
@@ -91,7 +89,7 @@ namespace ConvertSize
         /// </summary>
         /// <param name="size">File Size</param>
         /// <param name="format">format</param>
-        static string ToSize1(float size, string format)
+        static string ToBinarySize(float size, string format)
         {
             // This uses 1024 steps. For example, 1536 becomes 1.5 and prints as "1.5 KB" with the
             // default format, whose trailing space separates number and unit.
@@ -129,10 +127,10 @@ namespace ConvertSize
         }
 
         /// <summary>
-        /// This is the same as ToSize1 but uses 1000 steps, the way drive makers count. For
+        /// This is the same as ToBinarySize but uses 1000 steps, the way drive makers count. For
         /// example, 1,500,000,000 prints as "1.5 GB".
         /// </summary>
-        static string ToSize2(float size, string format)
+        static string ToDecimalSize(float size, string format)
         {
             if (size < 1000)//Byte
             {

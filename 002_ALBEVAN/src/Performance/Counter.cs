@@ -55,8 +55,8 @@ namespace Performance
             List<string> buf = new List<string>();
             try
             {
-                PerformanceCounterCategory Instances = new PerformanceCounterCategory(CategoryName);
-                instanceNames = Instances.GetInstanceNames();
+                PerformanceCounterCategory category = new PerformanceCounterCategory(CategoryName);
+                instanceNames = category.GetInstanceNames();
                 foreach (string inst in instanceNames)
                 {
                     buf.Add(inst);
