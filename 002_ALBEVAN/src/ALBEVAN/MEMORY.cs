@@ -22,133 +22,133 @@ namespace ALBEVAN
 
             // Each property is read in its own try so that a missing or null WMI value only leaves
             // that field unset.
-            ManagementClass cimobject1 = new ManagementClass("Win32_PhysicalMemory");
-            ManagementObjectCollection moc1 = cimobject1.GetInstances();
+            ManagementClass mc = new ManagementClass("Win32_PhysicalMemory");
+            ManagementObjectCollection moc = mc.GetInstances();
 
             memoryList = new List<MemoryInfo>();
 
-            foreach (ManagementObject mo1 in moc1)
+            foreach (ManagementObject mo in moc)
             {
                 MemoryInfo myMemoryInfo = new MemoryInfo();
                 try
                 {
                     // Name starts as the Tag and gets the capacity text appended below.
-                    myMemoryInfo.Name = mo1["Tag"].ToString();
+                    myMemoryInfo.Name = mo["Tag"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Caption = mo1["Caption"].ToString();
+                    myMemoryInfo.Caption = mo["Caption"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Description = mo1["Description"].ToString();
+                    myMemoryInfo.Description = mo["Description"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.DeviceLocator = mo1["DeviceLocator"].ToString();
+                    myMemoryInfo.DeviceLocator = mo["DeviceLocator"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.BankLabel = mo1["BankLabel"].ToString();
+                    myMemoryInfo.BankLabel = mo["BankLabel"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Tag = mo1["Tag"].ToString();
+                    myMemoryInfo.Tag = mo["Tag"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.DataWidth = mo1["DataWidth"].ToString();
+                    myMemoryInfo.DataWidth = mo["DataWidth"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.TotalWidth = mo1["TotalWidth"].ToString();
+                    myMemoryInfo.TotalWidth = mo["TotalWidth"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Manufacturer = mo1["Manufacturer"].ToString();
+                    myMemoryInfo.Manufacturer = mo["Manufacturer"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Model = mo1["Model"].ToString();
+                    myMemoryInfo.Model = mo["Model"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.PartNumber = mo1["PartNumber"].ToString();
+                    myMemoryInfo.PartNumber = mo["PartNumber"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.SerialNumber = mo1["SerialNumber"].ToString();
+                    myMemoryInfo.SerialNumber = mo["SerialNumber"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Speed = mo1["Speed"].ToString();
+                    myMemoryInfo.Speed = mo["Speed"].ToString();
                     if (myMemoryInfo.Speed != "")
                         myMemoryInfo.Speed += "ns";
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.Capacity = Convert.ToUInt64(mo1["Capacity"]);
+                    myMemoryInfo.Capacity = Convert.ToUInt64(mo["Capacity"]);
                     myMemoryInfo.Name += string.Format(" [{0}]", myMemoryInfo.CapacityString);
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.FormFactor = mo1["FormFactor"].ToString();
+                    myMemoryInfo.FormFactor = mo["FormFactor"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.MemoryType = mo1["MemoryType"].ToString();
+                    myMemoryInfo.MemoryType = mo["MemoryType"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.TypeDetail = mo1["TypeDetail"].ToString();
+                    myMemoryInfo.TypeDetail = mo["TypeDetail"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.SMBIOSMemoryType = mo1["SMBIOSMemoryType"].ToString();
+                    myMemoryInfo.SMBIOSMemoryType = mo["SMBIOSMemoryType"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.MaxVoltage = mo1["MaxVoltage"].ToString();
+                    myMemoryInfo.MaxVoltage = mo["MaxVoltage"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.MinVoltage = mo1["MinVoltage"].ToString();
+                    myMemoryInfo.MinVoltage = mo["MinVoltage"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.InterleaveDataDepth = mo1["InterleaveDataDepth"].ToString();
+                    myMemoryInfo.InterleaveDataDepth = mo["InterleaveDataDepth"].ToString();
                 }
                 catch { }
                 try
                 {
-                    myMemoryInfo.InterleavePosition = mo1["InterleavePosition"].ToString();
+                    myMemoryInfo.InterleavePosition = mo["InterleavePosition"].ToString();
                 }
                 catch { }
                 memoryList.Add(myMemoryInfo);
-                mo1.Dispose();
+                mo.Dispose();
             }
-            moc1.Dispose();
-            cimobject1.Dispose();
+            moc.Dispose();
+            mc.Dispose();
         }
 
         /// <summary>
