@@ -848,8 +848,8 @@ namespace ALBEVAN
 			System.Threading.Thread.Sleep(Delay);
 			int Data = XPORTIO.GPIO.Read(0x2f);
 			System.Threading.Thread.Sleep(Delay);
-			// Both registers are masked before any write, so the saved values Data and DataF9 carry
-			// the other ports' bits. Every later write ORs into these saved values.
+			// Both registers are masked before any write, so the saved values Data and DataF9
+			// carry the other ports' bits. Every later write ORs into these saved values.
 			Data &= COM3_MASK_F5;
 			XPORTIO.GPIO.Write(0x2e, COM3_Port_F9);
 			System.Threading.Thread.Sleep(Delay);
